@@ -1,0 +1,21 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Input;
+
+namespace FiX.Impl
+{
+    public class CharacterSoundReader : ContentTypeReader<CharacterSound>
+    {
+        protected override CharacterSound Read(ContentReader input, CharacterSound existingInstance)
+        {
+            DebugContentTypeReaderLog.WriteToLog(typeof(CharacterSound).ToString());
+
+            CharacterSound characterSes = new CharacterSound();
+
+            characterSes.ID = input.ReadInt32();
+
+            return characterSes;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace FiX.Impl
+{
+    public class DebugContentTypeReaderLog
+    {
+        public static void WriteToLog(String valueType)
+        {
+        }
+    }
+}
