@@ -47,9 +47,16 @@ namespace RalneVik.MulticoreThreading.Managers
             // Pins this loop to a different hardware thread than rendering so the two run in
             // parallel.
             currentThread.SetProcessorAffinity((int)HW_THREADING_AFFINITIES.GAMEPLAY_HW_THREAD);
-            while (true)
+            try
             {
-                DoFrame();
+                while (true)
+                {
+                    DoFrame();
+                }
+            }
+            catch (ThreadInterruptedException)
+            {
+                // Abort interrupts the thread while it waits in the buffer, which ends the loop.
             }
         }
 
@@ -57,7 +64,7 @@ namespace RalneVik.MulticoreThreading.Managers
         {
             // Blocks until a buffer is free for writing; fills _renderBuffer and _gameTime by
             // reference.
-            _doubleBuffer.StartGameplayFrame(ref _renderBuffer, ref _gameTime);
+            _doubleBuffer.StartGameplayFrame(out _renderBuffer, out _gameTime);
             _frameWatch.Reset();
             _frameWatch.Start();
 
@@ -80,7 +87,7 @@ namespace RalneVik.MulticoreThreading.Managers
             Reset();
 
             // Throws if the thread was never started.
-            _runningThread.Abort();
+            _runningThread.Interrupt();
         }
 
         protected virtual void Update(GameTime gameTime)

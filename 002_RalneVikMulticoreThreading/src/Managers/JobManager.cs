@@ -74,7 +74,7 @@ namespace RalneVik.MulticoreThreading.Managers
         }
 
         /// <summary>
-        /// The threads are aborted while possibly blocked inside the buffer; resetting the buffer
+        /// The threads are interrupted while possibly blocked inside the buffer; resetting the buffer
         /// first leaves it in a known state for a later Begin.
         /// </summary>
         public void Abort()

@@ -50,10 +50,17 @@ namespace RalneVik.MulticoreThreading.Managers
             // Must be called from the new thread itself, as the affinity applies to the calling
             // thread.
             currentThread.SetProcessorAffinity((int)HW_THREADING_AFFINITIES.RENDER_HW_THREAD);
-            // Loops until Abort; there is no exit flag.
-            while (true)
+            // Loops until Abort interrupts it; there is no exit flag.
+            try
             {
-                DoFrame();
+                while (true)
+                {
+                    DoFrame();
+                }
+            }
+            catch (ThreadInterruptedException)
+            {
+                // Abort interrupts the thread while it waits in the buffer, which ends the loop.
             }
         }
 
@@ -61,7 +68,7 @@ namespace RalneVik.MulticoreThreading.Managers
         {
             // Blocks until gameplay has submitted a buffer; _renderBuffer and _gameTime are filled
             // by reference here.
-            _doubleBuffer.StartRenderFrame(ref _renderBuffer, ref _gameTime);
+            _doubleBuffer.StartRenderFrame(out _renderBuffer, out _gameTime);
             _frameWatch.Reset();
             _frameWatch.Start();
 
@@ -83,7 +90,7 @@ namespace RalneVik.MulticoreThreading.Managers
             Reset();
 
             // Throws if StartOnNewThread was never called, since _runningThread is then null.
-            _runningThread.Abort();
+            _runningThread.Interrupt();
         }
 
         protected virtual void LoadContent()

@@ -26,17 +26,26 @@ namespace RalneVik.Kernal.Managers
 
         protected override void Render(GameTime gameTime)
         {
-            // Clears to black each frame before the screens draw.
-            _graphicsDeviceManager.GraphicsDevice.Clear(Color.Black);
-            GraphicsDevice device = _graphicsDeviceManager.GraphicsDevice;
-            // Fixed device states are reset every frame, so a screen that changes them affects
-            // only the rest of that frame.
-            device.DepthStencilState = DepthStencilState.Default;
-            device.BlendState = BlendState.Opaque;
-            device.RasterizerState = RasterizerState.CullCounterClockwise;
-            device.SamplerStates[0] = SamplerState.LinearWrap;
+            // The render thread takes the device from the main thread for this frame.
+            SharedGraphicsDevice.Take(_graphicsDeviceManager.GraphicsDevice);
+            try
+            {
+                // Clears to black each frame before the screens draw.
+                _graphicsDeviceManager.GraphicsDevice.Clear(Color.Black);
+                GraphicsDevice device = _graphicsDeviceManager.GraphicsDevice;
+                // Fixed device states are reset every frame, so a screen that changes them affects
+                // only the rest of that frame.
+                device.DepthStencilState = DepthStencilState.Default;
+                device.BlendState = BlendState.Opaque;
+                device.RasterizerState = RasterizerState.CullCounterClockwise;
+                device.SamplerStates[0] = SamplerState.LinearWrap;
 
-            _screenManager.Render(gameTime, _renderBuffer.pPresentationData);
+                _screenManager.Render(gameTime, _renderBuffer.pPresentationData);
+            }
+            finally
+            {
+                SharedGraphicsDevice.Give(_graphicsDeviceManager.GraphicsDevice);
+            }
         }
 
         protected override void LoadAllObjects()

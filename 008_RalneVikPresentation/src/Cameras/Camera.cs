@@ -321,6 +321,11 @@ namespace RalneVik.Presentation.Cameras
         /// <param name="rot">Rotation</param>
         public void UpdateMocapData(Vector3 pos, Vector3 rot)
         {
+            // Rotation is in degrees: X is pitch, Y is yaw and Z is roll.
+            SetPosition(pos);
+            _pitch = MathHelper.ToRadians(rot.X);
+            _yaw = MathHelper.ToRadians(rot.Y);
+            _roll = MathHelper.ToRadians(rot.Z);
         }
 
         /// <summary>Third Person</summary>

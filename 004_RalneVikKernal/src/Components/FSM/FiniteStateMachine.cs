@@ -69,9 +69,9 @@ namespace RalneVik.Kernal.Components.FSM
         {
             if (_currentStateName != null && _currentStateName != string.Empty)
             {
-                // Every state loads into the in-game pool, the same pool TransitTo frees on each
+                // Every state loads into the game screen pool, the same pool TransitTo frees on each
                 // switch.
-                _states[_currentStateName].LoadContent(CONTENT_POOLS.IngamePool);
+                _states[_currentStateName].LoadContent(CONTENT_POOLS.GAME_SCREEN);
             }
         }
 
@@ -172,6 +172,18 @@ namespace RalneVik.Kernal.Components.FSM
 
         public void RemoveTransition(string startState, string endState)
         {
+            if (!_states.ContainsKey(startState))
+                throw new ArgumentException("State " + startState + " does not exist for this object!");
+
+            if (!_states.ContainsKey(endState))
+                throw new ArgumentException("State " + endState + " does not exist for this object!");
+
+            // Every event of the start state that leads to the end state is removed.
+            foreach (FSMEvent fsmEvent in Enum.GetValues(typeof(FSMEvent)))
+            {
+                if (_states[startState].HasTransition(fsmEvent) && _states[startState].GetTransition(fsmEvent) == endState)
+                    _states[startState].RemoveTransition(fsmEvent);
+            }
         }
 
         /// <param name="fsmEvent"></param>
@@ -210,9 +222,9 @@ namespace RalneVik.Kernal.Components.FSM
             // Order matters: the old state unloads and the pool is freed before the next state
             // loads into that same pool.
             _states[_currentStateName].UnloadContent();
-            ContentPoolManager.FreeContentPool(CONTENT_POOLS.IngamePool);
+            ContentPoolManager.FreeContentPool(CONTENT_POOLS.GAME_SCREEN);
 
-            _states[nextState].LoadContent(CONTENT_POOLS.IngamePool);
+            _states[nextState].LoadContent(CONTENT_POOLS.GAME_SCREEN);
 
             // Initialize runs after LoadContent, so a state can use its loaded content during
             // setup.

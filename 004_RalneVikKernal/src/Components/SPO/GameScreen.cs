@@ -27,8 +27,8 @@ namespace RalneVik.Kernal.Components.SPO
         public GameScreen(int gamescreenId, GameScreen parentGameScreen)
         {
             _screenId = gamescreenId;
-            // A root screen (no parent) starts ACTIVE; every child starts INACTIVE.
-            _screenState = parentGameScreen == null ? GameScreenState.ACTIVE : GameScreenState.INACTIVE;
+            // A root screen (no parent) starts ACTIVE; every child starts HIDDEN.
+            _screenState = parentGameScreen == null ? GameScreenState.ACTIVE : GameScreenState.HIDDEN;
             _parentScreen = parentGameScreen;
             _gameScreens = new GameScreenList();
         }
@@ -38,7 +38,7 @@ namespace RalneVik.Kernal.Components.SPO
         {
             // Initialize resets the state by the same rule, dropping any state set since
             // construction.
-            _screenState = _parentScreen == null ? GameScreenState.ACTIVE : GameScreenState.INACTIVE;
+            _screenState = _parentScreen == null ? GameScreenState.ACTIVE : GameScreenState.HIDDEN;
             for (int index = 0; index < _gameScreens.Count; index++)
             {
                 _gameScreens[index].Initialize();

@@ -9,7 +9,6 @@ using Microsoft.Xna.Framework;
 using RalneVik.Gameplay.Components.SceneGraph.SceneObject;
 using RalneVik.Rendering.Components.SceneGraph.SceneObject;
 using RalneVik.ThreadingData.Enums;
-using RalneVik.Rendering.Extensions.Shaders;
 using RalneVik.Gameplay.Managers;
 using RalneVik.ThreadingData.Buffers.Data;
 
@@ -40,13 +39,18 @@ namespace RalneVik.Kernal.Components.SPO
             _gameplayLuaScriptName = gameplayLuaScriptName;
             _renderingSceneGraphManager = new RenderingSceneGraphManager();
             _gameplaySceneGraphManager = new GameplaySceneGraphManager();
-            _renderMode = RENDER_MODE.RENDER_SIMPLE;
+            _renderMode = RENDER_MODE.SOLID;
         }
 
         /*** Public Methods ***/
 
         public override void Initialize()
         {
+            // Initialize runs each time this screen's state is entered, so both scene graphs start
+            // empty instead of keeping the nodes of the last visit.
+            _renderingSceneGraphManager = new RenderingSceneGraphManager();
+            _gameplaySceneGraphManager = new GameplaySceneGraphManager();
+
             // Two matching lists, one per half of the double buffer, so both halves hold the same
             // ids and types.
             List<RenderData> renderDataList = new List<RenderData>();

@@ -107,11 +107,11 @@ namespace RalneVik.Rendering.Components.SceneGraph.SceneObject
 
         public override void Render(GameTime gameTime, RENDER_MODE renderMode, PresentationData presentationData)
         {
-            // Only REGULAR draws. Other modes fall through and draw nothing, with no exception.
+            // Only SOLID draws. Other modes fall through and draw nothing, with no exception.
             switch (renderMode)
             {
                 // Regular Rendering Mode
-                case RENDER_MODE.REGULAR:
+                case RENDER_MODE.SOLID:
 
                     for (int i = 0; i < _skinnedModel.pMeshes.Count; i++)
                     {

@@ -93,7 +93,7 @@ namespace RalneVik.Rendering.Components.SceneGraph.SceneObject
             switch (renderMode)
             {
                 // Regular Rendering Mode
-                case RENDER_MODE.REGULAR:
+                case RENDER_MODE.SOLID:
                     for (int i = 0; i < _model.Meshes.Count; i++)
                     {
                         ModelMesh _mesh = _model.Meshes[i];
@@ -122,7 +122,7 @@ namespace RalneVik.Rendering.Components.SceneGraph.SceneObject
                     }
                     break;
                 default:
-                    // Unlike the skinned object, any mode other than REGULAR throws here.
+                    // Unlike the skinned object, any mode other than SOLID throws here.
                     throw new NotImplementedException();
             }
         }

@@ -1,0 +1,13 @@
+namespace RalneVik.Start
+{
+    public static class Program
+    {
+        public static void Main()
+        {
+            using (RalneVikGame game = new RalneVikGame())
+            {
+                game.Run();
+            }
+        }
+    }
+}
