@@ -1,0 +1,2 @@
+playerCount = HivePlayerDataList.Count
+firstPlayer = HivePlayerDataList[0].pFirstName
