@@ -74,8 +74,8 @@ namespace RalneVik.MulticoreThreading.Managers
         }
 
         /// <summary>
-        /// The threads are interrupted while possibly blocked inside the buffer; resetting the buffer
-        /// first leaves it in a known state for a later Begin.
+        /// The threads are interrupted while possibly blocked inside the buffer; resetting the
+        /// buffer first leaves it in a known state for a later Begin.
         /// </summary>
         public void Abort()
         {

@@ -16,8 +16,6 @@ namespace RalneVik.Gameplay.Managers
     {
         private GameplayNode _root;
 
-        public GameplayNode pRoot { get { return _root; } }
-
         /// <summary>
         /// Static and shared by every actor constructor. It must be set before any actor is built.
         /// </summary>
@@ -29,14 +27,12 @@ namespace RalneVik.Gameplay.Managers
             _root = new GameplayNode(RENDER_BUFFER_ID.ROOT);
         }
 
-        public void AddGameplayNode(RENDER_BUFFER_ID renderBufferId, UnskinnedActor newUnskinnedActor)
+        /// <summary>
+        /// Takes an UnskinnedActor or a SkinnedActor; its id is its entry in the render data.
+        /// </summary>
+        public void AddGameplayNode(RENDER_BUFFER_ID renderBufferId, Actor newActor)
         {
-            _root.AddNode(new UnskinnedGameplayNode(renderBufferId, newUnskinnedActor));
-        }
-
-        public void AddGameplayNode(RENDER_BUFFER_ID renderBufferId, SkinnedActor newSkinnedActor)
-        {
-            _root.AddNode(new SkinnedGameplayNode(renderBufferId, newSkinnedActor));
+            _root.AddNode(new ActorNode(renderBufferId, newActor));
         }
 
         public void Update(GameTime gameTime)

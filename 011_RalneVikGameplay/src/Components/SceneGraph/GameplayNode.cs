@@ -13,8 +13,7 @@ namespace RalneVik.Gameplay.Components.SceneGraph
     public class GameplayNode
     {
         protected List<GameplayNode> _gameplayNodes;
-        protected RENDER_BUFFER_ID _renderBufferId = RENDER_BUFFER_ID.INVALID;
-        public RENDER_BUFFER_ID pRenderBufferId { get { return _renderBufferId; } }
+        protected RENDER_BUFFER_ID _renderBufferId;
 
         public GameplayNode(RENDER_BUFFER_ID renderBufferId)
         {
@@ -44,49 +43,30 @@ namespace RalneVik.Gameplay.Components.SceneGraph
         }
     }
 
-    public sealed class UnskinnedGameplayNode : GameplayNode
+    /// <summary>
+    /// A node carrying one actor, unskinned or skinned: the actor saves into the render data at
+    /// this node's id.
+    /// </summary>
+    public sealed class ActorNode : GameplayNode
     {
-        UnskinnedActor _unskinnedActor;
+        Actor _actor;
 
-        public UnskinnedGameplayNode(RENDER_BUFFER_ID renderBufferId, UnskinnedActor newUnskinnedActor)
+        public ActorNode(RENDER_BUFFER_ID renderBufferId, Actor newActor)
             : base(renderBufferId)
         {
-            _unskinnedActor = newUnskinnedActor;
+            _actor = newActor;
         }
 
         public override void Update(GameTime gameTime)
         {
             base.Update(gameTime);
-            _unskinnedActor.Update(gameTime);
+            _actor.Update(gameTime);
         }
 
         public override void SaveAllObjects(List<RenderData> renderData)
         {
             base.SaveAllObjects(renderData);
-            _unskinnedActor.SaveObject(renderData[(int)_renderBufferId]);
-        }
-    }
-
-    public sealed class SkinnedGameplayNode : GameplayNode
-    {
-        SkinnedActor _skinnedActor;
-
-        public SkinnedGameplayNode(RENDER_BUFFER_ID renderBufferId, SkinnedActor newSkinnedActor)
-            : base(renderBufferId)
-        {
-            _skinnedActor = newSkinnedActor;
-        }
-
-        public override void Update(GameTime gameTime)
-        {
-            base.Update(gameTime);
-            _skinnedActor.Update(gameTime);
-        }
-
-        public override void SaveAllObjects(List<RenderData> renderData)
-        {
-            base.SaveAllObjects(renderData);
-            _skinnedActor.SaveObject(renderData[(int)_renderBufferId]);
+            _actor.SaveObject(renderData[(int)_renderBufferId]);
         }
     }
 }

@@ -22,7 +22,5 @@ namespace RalneVik.Gameplay.Components.SceneGraph.SceneObject
         /// buffer that gameplay is writing.
         /// </summary>
         public abstract void SaveObject(RenderData renderData);
-
-        public Matrix pWorld { get { return _world; } }
     }
 }
