@@ -5,7 +5,13 @@ using System.Threading;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
+using RalneVik.Assets.Managers;
+using RalneVik.Kernal.Managers;
+using RalneVik.Memory.Enums;
+using RalneVik.Memory.Managers;
+using RalneVik.MulticoreThreading.Managers;
 using RalneVik.Start;
+using RalneVik.ThreadingData.Buffers;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -36,6 +42,30 @@ namespace RalneVik.Tests
             SharedGraphicsDevice.Take(device);
             try { test(device); }
             finally { SharedGraphicsDevice.Give(device); }
+        }
+
+        /// <summary>
+        /// Joins the managers a screen reaches as the start joins them, with pools rooted at
+        /// Content, but starts no thread: the test drives the double buffer itself.
+        /// </summary>
+        public static void JoinScreens(AssetManager assets, DoubleBuffer doubleBuffer)
+        {
+            new ContentPoolManager(Game.Services);
+            ContentPoolManager.GetContentManager(CONTENT_POOLS.GAME_SCREEN).RootDirectory = "Content";
+            new ScreenManager(Manager, assets);
+            ScreenManager.pJobManagerHandle = new JobManager(doubleBuffer, new AssetStreamThreadManager(),
+                new RenderManager(Manager, null, doubleBuffer), new GameloopManager(null, null, doubleBuffer));
+        }
+
+        /// <summary>
+        /// Hands out one frame's halves of the double buffer to the calling thread.
+        /// </summary>
+        public static void NextFrame(DoubleBuffer doubleBuffer, out RenderBuffer gameplay, out RenderBuffer render)
+        {
+            GameTime gameTime;
+            doubleBuffer.GlobalStartDoubleBuffering(new GameTime());
+            doubleBuffer.StartGameplayFrame(out gameplay, out gameTime);
+            doubleBuffer.StartRenderFrame(out render, out gameTime);
         }
 
         /// <summary>

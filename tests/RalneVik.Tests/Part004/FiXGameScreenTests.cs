@@ -6,13 +6,9 @@ using Microsoft.Xna.Framework;
 using RalneVik.Assets.Managers;
 using RalneVik.Kernal.Components.SPO;
 using RalneVik.Kernal.Enums;
-using RalneVik.Kernal.Managers;
 using RalneVik.Memory.Enums;
-using RalneVik.Memory.Managers;
-using RalneVik.MulticoreThreading.Managers;
 using RalneVik.Start;
 using RalneVik.ThreadingData.Buffers;
-using RalneVik.ThreadingData.Buffers.Data;
 using Xunit;
 
 namespace RalneVik.Tests.Part004
@@ -28,11 +24,7 @@ namespace RalneVik.Tests.Part004
 
         public FiXGameScreenTests()
         {
-            new ContentPoolManager(TestDevice.Game.Services);
-            ContentPoolManager.GetContentManager(CONTENT_POOLS.GAME_SCREEN).RootDirectory = "Content";
-            new ScreenManager(TestDevice.Manager, new AssetManager());
-            ScreenManager.pJobManagerHandle = new JobManager(_doubleBuffer, new AssetStreamThreadManager(),
-                new RenderManager(TestDevice.Manager, null, _doubleBuffer), new GameloopManager(null, null, _doubleBuffer));
+            TestDevice.JoinScreens(new AssetManager(), _doubleBuffer);
             _child = new FiXGameScreen(1, _parent, "Movies\\Title", typeof(TitleMovieHandler));
             _parent.AddChildGameScreen(_child);
         }
@@ -66,11 +58,8 @@ namespace RalneVik.Tests.Part004
                 Assert.Equal("Title", movie.Strings[1]);
 
                 _parent.Initialize();
-                GameTime gameTime;
                 RenderBuffer gameplay, render;
-                _doubleBuffer.GlobalStartDoubleBuffering(new GameTime());
-                _doubleBuffer.StartGameplayFrame(out gameplay, out gameTime);
-                _doubleBuffer.StartRenderFrame(out render, out gameTime);
+                TestDevice.NextFrame(_doubleBuffer, out gameplay, out render);
                 _parent.Update(new GameTime());
                 _parent.SaveAllObjects(gameplay.pRenderData);
                 _parent.LoadAllObjects(gameplay.pRenderData);

@@ -3,10 +3,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using RalneVik.Assets.Managers;
 using RalneVik.Kernal.Components.SPO;
-using RalneVik.Kernal.Managers;
 using RalneVik.Memory.Enums;
-using RalneVik.Memory.Managers;
-using RalneVik.MulticoreThreading.Managers;
 using RalneVik.Presentation.Managers;
 using RalneVik.ThreadingData.Buffers;
 using RalneVik.ThreadingData.Buffers.Data;
@@ -27,19 +24,7 @@ namespace RalneVik.Tests.Part004
 
         public RenderableGameScreenTests()
         {
-            new ContentPoolManager(TestDevice.Game.Services);
-            ContentPoolManager.GetContentManager(CONTENT_POOLS.GAME_SCREEN).RootDirectory = "Content";
-            new ScreenManager(TestDevice.Manager, _assets);
-            ScreenManager.pJobManagerHandle = new JobManager(_doubleBuffer, new AssetStreamThreadManager(),
-                new RenderManager(TestDevice.Manager, null, _doubleBuffer), new GameloopManager(null, null, _doubleBuffer));
-        }
-
-        void NextFrame()
-        {
-            GameTime gameTime;
-            _doubleBuffer.GlobalStartDoubleBuffering(new GameTime());
-            _doubleBuffer.StartGameplayFrame(out _gameplay, out gameTime);
-            _doubleBuffer.StartRenderFrame(out _render, out gameTime);
+            TestDevice.JoinScreens(_assets, _doubleBuffer);
         }
 
         [Fact]
@@ -53,7 +38,7 @@ namespace RalneVik.Tests.Part004
                 Assert.NotNull(_assets.GetSkinnedAnimationsContainerFromAssetBank("skaterAnimations").pSkinnedAnimationDictionary);
 
                 _screen.Initialize();
-                NextFrame();
+                TestDevice.NextFrame(_doubleBuffer, out _gameplay, out _render);
                 _screen.Update(new GameTime());
                 _screen.SaveAllObjects(_gameplay.pRenderData);
 
@@ -88,7 +73,7 @@ namespace RalneVik.Tests.Part004
 
                 _screen.LoadContent(CONTENT_POOLS.GAME_SCREEN);
                 _screen.Initialize();
-                NextFrame();
+                TestDevice.NextFrame(_doubleBuffer, out _gameplay, out _render);
                 _screen.Update(new GameTime());
                 _screen.SaveAllObjects(_render.pRenderData);
 
