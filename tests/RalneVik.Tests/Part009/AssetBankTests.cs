@@ -76,9 +76,19 @@ namespace RalneVik.Tests.Part009
                     n => audio.GetSongContainer(n).pSong, audio.RemoveSongContainer, () => audio.pSongsLoaded);
                 AddGetRemove(n => audio.AddSoundEffectContainer(new SoundEffectContainer("Data/Audio/beep"), n, Pool),
                     n => audio.GetSoundEffectContainer(n).pSoundEffect, audio.RemoveSoundEffectContainer, () => audio.pSoundEffectsLoaded);
-                // DesktopGL plays no video, so a cinematic never loads here; the bank still refuses unknown names.
-                Assert.Throws<KeyNotFoundException>(() => new AssetManager().GetCinematicContainerFromAssetBank("intro"));
+                AssetManager assets = new AssetManager();
+                FieldInfo cinematics = typeof(AssetManager).GetField("_cinematicsContainerManager", BindingFlags.NonPublic | BindingFlags.Static);
+                AddGetRemove(n => assets.AddCinematicContainerToAssetBank("Data/Videos/intro", n, Pool),
+                    n =>
+                    {
+                        var video = assets.GetCinematicContainerFromAssetBank(n).pVideo;
+                        Assert.Equal((TimeSpan.FromMilliseconds(2500), 640, 360), (video.Duration, video.Width, video.Height));
+                        return video;
+                    },
+                    assets.RemoveCinematicContainerFromAssetBank, () => ((CinematicsContainerManager)cinematics.GetValue(null)).pCinematicContainersLoaded);
                 ContentPoolManager.FreeContentPool(Pool);
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
             });
         }
 
