@@ -375,20 +375,20 @@ namespace RalneVik.Inputs.Components
             else
             {
                 // right x-axis
-                if (_actionList["RLeft"].pIsPressed)
+                if (_currentKeyState.IsKeyDown(_actionList["RLeft"].pKey))
                 {
                     vect.X = -1;
                 }
-                else if (_actionList["RRight"].pIsPressed)
+                else if (_currentKeyState.IsKeyDown(_actionList["RRight"].pKey))
                 {
                     vect.X = 1;
                 }
                 // right y-axis
-                if (_actionList["RUp"].pIsPressed)
+                if (_currentKeyState.IsKeyDown(_actionList["RUp"].pKey))
                 {
                     vect.Y = 1;
                 }
-                else if (_actionList["RDown"].pIsPressed)
+                else if (_currentKeyState.IsKeyDown(_actionList["RDown"].pKey))
                 {
                     vect.Y = -1;
                 }

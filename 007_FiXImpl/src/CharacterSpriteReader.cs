@@ -9,7 +9,7 @@ namespace FiX.Impl
     {
         protected override CharacterSprite Read(ContentReader input, CharacterSprite existingInstance)
         {
-            DebugContentTypeReaderLog.WriteToLog(typeof(CharacterSound).ToString());
+            DebugContentTypeReaderLog.WriteToLog(typeof(CharacterSprite).ToString());
 
             CharacterSprite characterSprite = new CharacterSprite();
 

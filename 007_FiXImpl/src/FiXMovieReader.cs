@@ -84,13 +84,14 @@ namespace FiX.Impl
 
             if (useSoundBank !=0 && AssemblyName == Path.GetFileName(AssemblyName))
             {
-            	String xgsName = "\\" + AssemblyName + ".xgs";
-               	String xwbName = "\\" + AssemblyName + ".xwb";
-               	String xsbName = "\\" + AssemblyName + ".xsb";
+            	// The sound bank files sit in the content folder, named after the movie's assembly.
+            	String xgsName = Path.Combine(input.ContentManager.RootDirectory, AssemblyName + ".xgs");
+               	String xwbName = Path.Combine(input.ContentManager.RootDirectory, AssemblyName + ".xwb");
+               	String xsbName = Path.Combine(input.ContentManager.RootDirectory, AssemblyName + ".xsb");
 				
-				File.Delete(xgsName);
-				File.Delete(xwbName);
-				File.Delete(xsbName);
+				audioEngine = new AudioEngine(xgsName);
+				waveBank = new WaveBank(audioEngine, xwbName);
+				soundBank = new SoundBank(audioEngine, xsbName);
             }
 
             int numFonts = input.ReadInt32();

@@ -65,7 +65,7 @@ namespace RalneVik.ThreadingData.Buffers
             _currentGameplayBufferIndex = 0;
             _currentRenderBufferIndex = 1;
 
-            // The asset-stream events are not reset here or closed in CleanUp.
+            // The asset-stream events are not reset here.
             _renderFrameStart.Reset( );
             _renderFrameEnd.Reset( );
             _gameplayFrameStart.Reset( );
@@ -78,6 +78,8 @@ namespace RalneVik.ThreadingData.Buffers
             _renderFrameEnd.Close( );
             _gameplayFrameStart.Close( );
             _gameplayFrameEnd.Close( );
+            _assetStreamFrameStart.Close( );
+            _assetStreamFrameEnd.Close( );
         }
 
         // =============== START GAMEPLAY THREAD FUNCTIONS ====================

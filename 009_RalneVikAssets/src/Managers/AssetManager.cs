@@ -36,10 +36,10 @@ namespace RalneVik.Assets.Managers
 
         #region CONSTRUCTORS/DESTRUCTORS
         /// <summary>
-        /// Each construction replaces every static manager, so creating a second AssetManager drops
-        /// all assets cached through the first.
+        /// The static managers are created once, the first time the class is used, so a second
+        /// AssetManager finds every asset cached through the first.
         /// </summary>
-        public AssetManager()
+        static AssetManager()
         {
             _modelContainerManager				= new ModelContainerManager();
             _skinnedModelContainerManager           = new SkinnedModelContainerManager();

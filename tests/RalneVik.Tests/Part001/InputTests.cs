@@ -68,14 +68,14 @@ namespace RalneVik.Tests.Part001
         }
 
         [Fact]
-        public void LeftVectorFollowsHeldKeysRightVectorFollowsNewPresses()
+        public void BothVectorsFollowHeldKeys()
         {
             Update(Keys.A, Keys.W, Keys.Down, Keys.Right);
             Assert.Equal(new Vector2(-1, 1), Handler.GetLeftAnalogVector());
             Assert.Equal(new Vector2(1, -1), Handler.GetRightAnalogVector());
             Update(Keys.A, Keys.W, Keys.Down, Keys.Right);
             Assert.Equal(new Vector2(-1, 1), Handler.GetLeftAnalogVector());
-            Assert.Equal(Vector2.Zero, Handler.GetRightAnalogVector());
+            Assert.Equal(new Vector2(1, -1), Handler.GetRightAnalogVector());
         }
 
         [Fact]

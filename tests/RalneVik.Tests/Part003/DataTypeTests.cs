@@ -38,7 +38,8 @@ namespace RalneVik.Tests.Part003
             Assert.Equal(1, channel.GetKeyframeIndexByTime(TimeSpan.FromSeconds(15)));
             Assert.Equal(2, channel.GetKeyframeIndexByTime(TimeSpan.FromSeconds(25)));
             Assert.Equal(-1, channel.GetKeyframeIndexByTime(TimeSpan.FromSeconds(-5)));
-            Assert.Throws<ArgumentOutOfRangeException>(() => channel.GetKeyframeByTime(TimeSpan.FromSeconds(-5)));
+            // Before the first keyframe the channel holds the first one.
+            Assert.Same(channel[0], channel.GetKeyframeByTime(TimeSpan.FromSeconds(-5)));
             Assert.Throws<InvalidOperationException>(() => new AnimationChannel(new List<AnimationChannelKeyframe>()).GetKeyframeIndexByTime(TimeSpan.Zero));
         }
 
@@ -73,7 +74,7 @@ namespace RalneVik.Tests.Part003
             Assert.Throws<NotSupportedException>(() => asDictionary.Add("c", 3));
             Assert.Throws<NotSupportedException>(() => asDictionary["a"] = 5);
             Assert.Throws<NotSupportedException>(() => asDictionary.Remove("a"));
-            Assert.Throws<NotSupportedException>(() => asDictionary.Keys);
+            Assert.Equal(new[] { "a", "b" }, asDictionary.Keys);
             Assert.Throws<ArgumentNullException>(() => new ReadOnlyDictionary<string, int>(null));
         }
 

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using FiX;
 using FiX.Impl;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
 using RalneVik.Assets.Managers;
 using RalneVik.Kernal.Components.SPO;
 using RalneVik.Kernal.Enums;
@@ -79,10 +82,25 @@ namespace RalneVik.Tests.Part004
         }
 
         [Fact]
+        public void SoundBankMovieLoadsItsAudioFromTheContentFolder()
+        {
+            TestDevice.Run(device =>
+            {
+                Movie movie = new ContentManager(TestDevice.Game.Services, Path.Combine("Data", "Movies")).Load<Movie>("Sound");
+                Assert.Equal("Sound", movie.AssemblyName);
+                Assert.True(movie.WaveBank.IsPrepared);
+                Assert.NotNull(movie.SoundBank);
+            });
+        }
+
+        [Fact]
         public void ScriptCommandsKeepInventoryValuesAndFocus()
         {
             TestDevice.Run(device =>
             {
+                // Movie script writes numbers with a dot, also where the culture's decimal mark is a comma.
+                CultureInfo culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
                 _parent.LoadContent(CONTENT_POOLS.GAME_SCREEN);
                 MovieInstance movie = _parent.pMovieInstance;
 
@@ -115,6 +133,7 @@ namespace RalneVik.Tests.Part004
                 Assert.Equal(GameScreenState.HIDDEN, _child.pScreenState);
                 Assert.Throws<NotImplementedException>(() => movie.FSCommand("ActivateChildGameScreen", "7"));
                 _parent.UnloadContent();
+                CultureInfo.CurrentCulture = culture;
             });
         }
     }

@@ -62,6 +62,9 @@ namespace RalneVik.Tests.Part004
         {
             _fsm.RemoveTransition("Title", "InGame");
             Assert.False(_fsm.GetCurrentState().HasTransition(FSMEvent.Event_StateComplete));
+            // An event with no transition throws once and leaves the queue empty for the next one.
+            _fsm.SendEvent(FSMEvent.Event_StateComplete);
+            Assert.Throws<KeyNotFoundException>(() => _fsm.ProcessEventQueue());
 
             _fsm.SendEvent(FSMEvent.Event_Back);
             _fsm.ProcessEventQueue();

@@ -3,6 +3,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using RalneVik.Assets.Managers;
 using RalneVik.Kernal.Components.SPO;
+using RalneVik.Kernal.Managers;
 using RalneVik.Memory.Enums;
 using RalneVik.Presentation.Managers;
 using RalneVik.ThreadingData.Buffers;
@@ -37,6 +38,8 @@ namespace RalneVik.Tests.Part004
                 Assert.NotNull(_assets.GetSkeletonContainerFromAssetBank("skaterSkeleton").pSkeleton);
                 Assert.NotNull(_assets.GetSkinnedAnimationsContainerFromAssetBank("skaterAnimations").pSkinnedAnimationDictionary);
 
+                // Another script run in between leaves its own scene table; Initialize builds this screen's.
+                LiXManager.LoadScript("Data\\Scripts\\Scene.lua");
                 _screen.Initialize();
                 TestDevice.NextFrame(_doubleBuffer, out _gameplay, out _render);
                 _screen.Update(new GameTime());
@@ -72,6 +75,8 @@ namespace RalneVik.Tests.Part004
                 presentation.cameraProjectionMatrix = CameraManager.pActiveCamera.pProjection;
 
                 _screen.LoadContent(CONTENT_POOLS.GAME_SCREEN);
+                // The crate's mesh bone halves it.
+                _assets.GetModelContainerFromAssetBank("crate").pModel.Root.Transform = Matrix.CreateScale(0.5f);
                 _screen.Initialize();
                 TestDevice.NextFrame(_doubleBuffer, out _gameplay, out _render);
                 _screen.Update(new GameTime());
@@ -95,6 +100,12 @@ namespace RalneVik.Tests.Part004
                 Color[] after = Draw(device, presentation);
                 Assert.Equal(Color.White, At(after, new Vector3(-400, 350, 300)));
                 Assert.Equal(Color.White, At(after, Vector3.Zero));
+
+                // The bone applies before the world matrix: the halved crate moves the whole 400 units.
+                ((HiveUnskinnedRenderData)_render.pRenderData[0][0]).pWorldMatrix = Matrix.CreateTranslation(0, 0, -400);
+                Color[] moved = Draw(device, presentation);
+                Assert.Equal(Color.White, At(moved, new Vector3(0, 0, -400)));
+                Assert.Equal(Color.CornflowerBlue, At(moved, new Vector3(0, 0, -200)));
 
                 _screen.UnloadContent();
             });

@@ -139,6 +139,8 @@ namespace RalneVik.Tests.Part009
 
                 assets.AddSkeletonContainerToAssetBank("Content/Skeletons/skater", "skeleton", Pool);
                 Skeleton skeleton = assets.GetSkeletonContainerFromAssetBank("skeleton").pSkeleton;
+                // A second AssetManager shares the bank.
+                Assert.Same(skeleton, new AssetManager().GetSkeletonContainerFromAssetBank("skeleton").pSkeleton);
                 Pose[] poses = new Pose[2];
                 skeleton.pBones[0].CopyBindPoseTo(poses);
                 Assert.Equal(new[] { 0f, 50f }, new[] { poses[0].Translation.Y, poses[1].Translation.Y });
@@ -153,8 +155,14 @@ namespace RalneVik.Tests.Part009
 
                 assets.AddLarvaMaterialContainerToAssetBank("Content/Materials/skaterMaterial", "material", Pool);
                 Assert.Equal("hiveSkinnedShader", assets.GetLarvaMaterialContainerFromAssetBank("material").pLarvaMaterial["SHADER_NAME"]);
-                assets.AddSkinnedModelContainerToAssetBank("Content/Models/Skater", "skater", Pool);
-                Assert.Equal(12, assets.GetSkinnedModelContainerFromAssetBank("skater").pSkinnedModel.pMeshes["Body"].pSkinnedMeshParts[0].pPrimitiveCount);
+                assets.AddSkinnedModelContainerToAssetBank("Content/Models/Skater", "skaterModel", Pool);
+                Assert.Equal(12, assets.GetSkinnedModelContainerFromAssetBank("skaterModel").pSkinnedModel.pMeshes["Body"].pSkinnedMeshParts[0].pPrimitiveCount);
+
+                // Two containers of one effect share the pool's instance; removing one leaves it whole.
+                assets.AddEffectContainerToAssetBank("Content/Effects/HiveShader", "shader", Pool);
+                assets.AddEffectContainerToAssetBank("Content/Effects/HiveShader", "sameShader", Pool);
+                assets.RemoveEffectContainerFromAssetBank("sameShader");
+                Assert.False(assets.GetEffectContainerFromAssetBank("shader").pEffect.IsDisposed);
                 ContentPoolManager.FreeContentPool(Pool);
             });
         }

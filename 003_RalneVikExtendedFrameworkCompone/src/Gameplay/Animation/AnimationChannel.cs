@@ -34,8 +34,8 @@ namespace RalneVik.ExtendedFramework.Components.Gameplay.Animation
                     break;
             }
 
-            // A time before the first keyframe yields -1, and GetKeyframeByTime then uses that as
-            // an index.
+            // A time before the first keyframe yields -1, which GetKeyframeByTime turns into the
+            // first keyframe.
             if( Items[iHi].pTime > time )
                 iHi--;
 
@@ -46,7 +46,7 @@ namespace RalneVik.ExtendedFramework.Components.Gameplay.Animation
         {
             int iKeyframe = GetKeyframeIndexByTime( time );
 
-            return Items[iKeyframe];
+            return Items[Math.Max( iKeyframe, 0 )];
         }
     }
 }

@@ -15,12 +15,12 @@ namespace RalneVik.ExtendedFramework.Components.Gameplay.Common
         private readonly IDictionary<T, V> _items;
 
         /// <summary>
-        /// Through the IDictionary interface, Keys and Values throw. The public Keys and Values
-        /// below return copies.
+        /// Through the IDictionary interface, Keys and Values return the same read-only copies as
+        /// the public Keys and Values below.
         /// </summary>
         V IDictionary<T, V>.this[T key] { get { return _items[key]; } set { throw new NotSupportedException( _readOnlyException ); } }
-        ICollection<T> IDictionary<T, V>.Keys { get { throw new NotSupportedException( _readOnlyException ); } }
-        ICollection<V> IDictionary<T, V>.Values { get { throw new NotSupportedException( _readOnlyException ); } }
+        ICollection<T> IDictionary<T, V>.Keys { get { return Keys; } }
+        ICollection<V> IDictionary<T, V>.Values { get { return Values; } }
 
         public V this[T key] { get { return _items[key]; } }
         /// <summary>
@@ -42,10 +42,10 @@ namespace RalneVik.ExtendedFramework.Components.Gameplay.Common
 
         void ICollection<KeyValuePair<T, V>>.CopyTo( KeyValuePair<T, V>[] array, Int32 arrayIndex )
         {
-            // Copies nothing and returns without error when the array is null, the index is
-            // negative, or the space left is too small for every entry.
+            // Throws when the array is null, the index is negative, or the space left is too small
+            // for every entry.
             if( array == null || arrayIndex < 0 || array.Length - arrayIndex < _items.Count )
-                return;
+                throw new ArgumentException( "array" );
 
             _items.CopyTo( array, arrayIndex );
         }

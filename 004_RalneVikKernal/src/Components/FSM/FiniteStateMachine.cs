@@ -208,13 +208,19 @@ namespace RalneVik.Kernal.Components.FSM
 
             // Only the first queued event is used; later events sent in the same frame are dropped
             // by the Clear below.
-            string nextState = _states[_currentStateName].GetTransition(_fsmEventQueue[0]);
+            try
+            {
+                string nextState = _states[_currentStateName].GetTransition(_fsmEventQueue[0]);
 
-            TransitTo(nextState);
-
-            // Cleared after the switch, so events queued by the new state's LoadContent or
-            // Initialize are discarded too.
-            _fsmEventQueue.Clear();
+                TransitTo(nextState);
+            }
+            finally
+            {
+                // Cleared after the switch, so events queued by the new state's LoadContent or
+                // Initialize are discarded too, and also when the event has no transition, so a
+                // failed event is not processed again.
+                _fsmEventQueue.Clear();
+            }
         }
 
         public void TransitTo(string nextState)

@@ -8,6 +8,7 @@ using RalneVik.Memory.Enums;
 using RalneVik.Memory.Managers;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -373,8 +374,9 @@ namespace RalneVik.Kernal.Components.SPO
             {
                 bool found = false;
                 // The id is parsed as a double and then truncated, because movie script sends
-                // numbers like "3" or "3.0". So "2.9" selects screen 2.
-                int tmp = (int)Convert.ToDouble(fse.Parameters);
+                // numbers like "3" or "3.0", with a dot whatever the culture. So "2.9" selects
+                // screen 2.
+                int tmp = (int)Convert.ToDouble(fse.Parameters, CultureInfo.InvariantCulture);
                 for (int i = 0; i < _gameScreens.Count; ++i)
                 {
                     if (_gameScreens[i].pScreenId == tmp) //fse.Parameters only grabs the id
@@ -399,7 +401,7 @@ namespace RalneVik.Kernal.Components.SPO
             else if (fse.Command == "ForceRenderChildGameScreen")
             {
                 bool found = false;
-                int tmp = (int)Convert.ToDouble(fse.Parameters);
+                int tmp = (int)Convert.ToDouble(fse.Parameters, CultureInfo.InvariantCulture);
                 for (int i = 0; i < _gameScreens.Count; ++i)
                 {
                     if (_gameScreens[i].pScreenId == tmp) //fse.Parameters only grabs the id
@@ -418,7 +420,7 @@ namespace RalneVik.Kernal.Components.SPO
             }
             else if (fse.Command == "SetLotusChakraLevel")
             {
-                ScriptSupport.lotusChakraLevel = (int)Convert.ToDouble(fse.Parameters);
+                ScriptSupport.lotusChakraLevel = (int)Convert.ToDouble(fse.Parameters, CultureInfo.InvariantCulture);
             }
             else if (fse.Command == "GetLotusChakraLevel")
             {
@@ -428,7 +430,7 @@ namespace RalneVik.Kernal.Components.SPO
             }
             else if (fse.Command == "SetControlsUIState")
             {
-                ScriptSupport.controlsUIState = (int)Convert.ToDouble(fse.Parameters);
+                ScriptSupport.controlsUIState = (int)Convert.ToDouble(fse.Parameters, CultureInfo.InvariantCulture);
             }
             else if (fse.Command == "GetControlsUIState")
             {
@@ -437,7 +439,7 @@ namespace RalneVik.Kernal.Components.SPO
             }
             else if (fse.Command == "SetNextDialogueFrame")
             {
-                ScriptSupport.nextDialogueFrame = (int)Convert.ToDouble(fse.Parameters);
+                ScriptSupport.nextDialogueFrame = (int)Convert.ToDouble(fse.Parameters, CultureInfo.InvariantCulture);
             }
             else if (fse.Command == "GetNextDialogueFrame")
             {
@@ -446,7 +448,7 @@ namespace RalneVik.Kernal.Components.SPO
             }
             else if (fse.Command == "SetNextHeadshotFrame")
             {
-                ScriptSupport.nextHeadshotFrame = (int)Convert.ToDouble(fse.Parameters);
+                ScriptSupport.nextHeadshotFrame = (int)Convert.ToDouble(fse.Parameters, CultureInfo.InvariantCulture);
             }
             else if (fse.Command == "GetNextHeadshotFrame")
             {

@@ -61,8 +61,9 @@ namespace RalneVik.Kernal.Components.SPO
             HiveSkinnedRenderData newSkinnedRenderData = null;
             HiveSkinnedRenderData newSkinnedRenderData2 = null;
 
-            // Reads the scene table left by the most recent LoadScript, so LoadContent must run
-            // before Initialize.
+            // The script is rerun, as in UnloadContent, so the scene table is this screen's and not
+            // that of a later-loaded screen. LoadContent must still run first for the assets.
+            LiXManager.LoadScript(_renderingLuaScriptName);
             Dictionary<string, LiX.HiveSceneGraphData> sceneGraphDataTable = LiXManager.pLuaState.HiveSceneGraphDataList;
 
             // Position i becomes both the buffer id and part of objId, so the table's enumeration

@@ -110,7 +110,7 @@ namespace RalneVik.Rendering.Components.SceneGraph.SceneObject
                             Effect _effect = _mesh.Effects[0];
 
                             // Set effect parameters.
-                            _effect.Parameters["World"].SetValue(_world * _boneTransforms[_mesh.ParentBone.Index]);
+                            _effect.Parameters["World"].SetValue(_boneTransforms[_mesh.ParentBone.Index] * _world);
                             _effect.Parameters["View"].SetValue(presentationData.cameraViewMatrix);
                             _effect.Parameters["Projection"].SetValue(presentationData.cameraProjectionMatrix);
                             _effect.Parameters["DiffuseTexture"].SetValue(_textureReferences[i][TextureReferenceType.DIFFUSE]);

@@ -33,8 +33,8 @@ namespace RalneVik.Assets.Containers.Rendering.Effects
 
         public void UnloadContent()
         {
-            // Requires a prior LoadContent; calling this while _effect is null throws.
-            this._effect.Dispose();
+            // Only clears the reference; the pool may share the effect with other containers and
+            // frees it when it unloads.
             this._effect = null;
         }
 
