@@ -45,7 +45,7 @@ namespace RalneVik.ExtendedFramework.Components.Gameplay.Common
             // Throws when the array is null, the index is negative, or the space left is too small
             // for every entry.
             if( array == null || arrayIndex < 0 || array.Length - arrayIndex < _items.Count )
-                throw new ArgumentException( "array" );
+                throw new ArgumentException( "The array is null or too small from that index.", "array" );
 
             _items.CopyTo( array, arrayIndex );
         }
