@@ -1,5 +1,5 @@
-// Stand-in for the FiX Flash-movie player: the movie data classes that the content readers of
-// part 007 fill, with the members those readers set.
+// Stand-in for the FiX Flash-movie player: the movie data classes that the content readers in
+// src/FiX/Impl fill, with the members those readers set.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
