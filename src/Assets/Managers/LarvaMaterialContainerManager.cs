@@ -6,8 +6,7 @@ using RalneVik.Assets.Containers.Rendering.Materials;
 namespace RalneVik.Assets.Managers
 {
     /// <summary>
-    /// Caches material containers by name; the property is named pMaterialContainersLoaded but
-    /// reports this manager's count.
+    /// Caches material containers by name; pLarvaMaterialContainersLoaded counts the ones held.
     /// </summary>
     internal sealed class LarvaMaterialContainerManager
     {
@@ -25,7 +24,7 @@ namespace RalneVik.Assets.Managers
         #endregion
 
         #region PROPERTIES
-        public int pMaterialContainersLoaded
+        public int pLarvaMaterialContainersLoaded
         {
             get { return _larvaMaterialContainersLoaded; }
         }

@@ -11,11 +11,11 @@ namespace FiX.Impl
         {
             DebugContentTypeReaderLog.WriteToLog(typeof(CharacterSound).ToString());
 
-            CharacterSound characterSes = new CharacterSound();
+            CharacterSound characterSound = new CharacterSound();
 
-            characterSes.ID = input.ReadInt32();
+            characterSound.ID = input.ReadInt32();
 
-            return characterSes;
+            return characterSound;
         }
     }
 }

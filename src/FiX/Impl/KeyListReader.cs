@@ -11,15 +11,15 @@ namespace FiX.Impl
         {
             DebugContentTypeReaderLog.WriteToLog(typeof(KeyList).ToString());
 
-            KeyList stringList = new KeyList();
+            KeyList keyList = new KeyList();
 
             int numKeys = input.ReadInt32();
             for (int i = 0; i < numKeys; i++)
             {
-                stringList.keys.Add(input.ReadInt32());
+                keyList.keys.Add(input.ReadInt32());
             }
 
-            return stringList;
+            return keyList;
         }
     }
 }

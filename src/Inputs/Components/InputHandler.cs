@@ -35,7 +35,7 @@ namespace RalneVik.Inputs.Components
         private GamePadState _prevGamePadState;
         private PlayerIndex _playerIndex;
         private Dictionary<string, Action> _actionList;
-        float invSin;
+        float stickAngle;
         /// <summary>
         /// The dictionary is kept, not copied, and keys are matched against Action.pName. Keyboard
         /// fallback and the vector getters expect entries named LUp, LDown, LLeft and LRight, and
@@ -69,7 +69,7 @@ namespace RalneVik.Inputs.Components
                             // 0 pointing right and 90 pointing up. For example, a stick at (0.7,
                             // 0.7) gives 45 degrees, which falls in the LRightUp sector (22.5,
                             // 67.5].
-                            invSin = MathHelper.ToDegrees((float)Math.Atan2(_currentGamePadState.ThumbSticks.Left.Y, _currentGamePadState.ThumbSticks.Left.X));
+                            stickAngle = MathHelper.ToDegrees((float)Math.Atan2(_currentGamePadState.ThumbSticks.Left.Y, _currentGamePadState.ThumbSticks.Left.X));
 
                             if (pAction.pName == "LRight")
                             {
@@ -77,14 +77,14 @@ namespace RalneVik.Inputs.Components
                                 // its axis, open at the lower edge and closed at the upper edge,
                                 // so any angle matches exactly one action. Right covers (-22.5,
                                 // 22.5], split here at 0.
-                                if ((invSin > 0 && invSin <= 22.5f) || (invSin > -22.5f && invSin <= 0))
+                                if ((stickAngle > 0 && stickAngle <= 22.5f) || (stickAngle > -22.5f && stickAngle <= 0))
                                     pAction.pIsPressed = true;
                                 else
                                     pAction.pIsPressed = false;
                             }
                             else if (pAction.pName == "LUp")
                             {
-                                if (invSin > 67.5f && invSin <= 112.5f)
+                                if (stickAngle > 67.5f && stickAngle <= 112.5f)
                                     pAction.pIsPressed = true;
                                 else
                                     pAction.pIsPressed = false;
@@ -93,42 +93,42 @@ namespace RalneVik.Inputs.Components
                             {
                                 // Left straddles the point where the angle wraps from 180 to -180,
                                 // so it needs two ranges.
-                                if ((invSin > 157.5f && invSin <= 180.0f) || (invSin > -180.0f && invSin <= -157.5f))
+                                if ((stickAngle > 157.5f && stickAngle <= 180.0f) || (stickAngle > -180.0f && stickAngle <= -157.5f))
                                     pAction.pIsPressed = true;
                                 else
                                     pAction.pIsPressed = false;
                             }
                             else if (pAction.pName == "LDown")
                             {
-                                if (invSin > -112.5f && invSin <= -67.5f)
+                                if (stickAngle > -112.5f && stickAngle <= -67.5f)
                                     pAction.pIsPressed = true;
                                 else
                                     pAction.pIsPressed = false;
                             }
                             else if (pAction.pName == "LLeftDown")
                             {
-                                if (invSin > -157.5f && invSin <= -112.5f)
+                                if (stickAngle > -157.5f && stickAngle <= -112.5f)
                                     pAction.pIsPressed = true;
                                 else
                                     pAction.pIsPressed = false;
                             }
                             else if (pAction.pName == "LLeftUp")
                             {
-                                if (invSin > 112.5f && invSin <= 157.5f)
+                                if (stickAngle > 112.5f && stickAngle <= 157.5f)
                                     pAction.pIsPressed = true;
                                 else
                                     pAction.pIsPressed = false;
                             }
                             else if (pAction.pName == "LRightUp")
                             {
-                                if (invSin > 22.5f && invSin <= 67.5f)
+                                if (stickAngle > 22.5f && stickAngle <= 67.5f)
                                     pAction.pIsPressed = true;
                                 else
                                     pAction.pIsPressed = false;
                             }
                             else if (pAction.pName == "LRightDown")
                             {
-                                if (invSin > -67.5f && invSin <= -22.5f)
+                                if (stickAngle > -67.5f && stickAngle <= -22.5f)
                                     pAction.pIsPressed = true;
                                 else
                                     pAction.pIsPressed = false;
@@ -148,32 +148,32 @@ namespace RalneVik.Inputs.Components
                             // The right stick uses the same sector edges as the left, but it has
                             // only four actions. An angle in a diagonal gap, such as 45 degrees,
                             // leaves all four right-stick actions false.
-                            invSin = MathHelper.ToDegrees((float)Math.Atan2(_currentGamePadState.ThumbSticks.Right.Y, _currentGamePadState.ThumbSticks.Right.X));
+                            stickAngle = MathHelper.ToDegrees((float)Math.Atan2(_currentGamePadState.ThumbSticks.Right.Y, _currentGamePadState.ThumbSticks.Right.X));
 
                             if (pAction.pName == "RRight")
                             {
-                                if ((invSin > 0 && invSin <= 22.5f) || (invSin > -22.5f && invSin <= 0))
+                                if ((stickAngle > 0 && stickAngle <= 22.5f) || (stickAngle > -22.5f && stickAngle <= 0))
                                     pAction.pIsPressed = true;
                                 else
                                     pAction.pIsPressed = false;
                             }
                             else if (pAction.pName == "RUp")
                             {
-                                if (invSin > 67.5f && invSin <= 112.5f)
+                                if (stickAngle > 67.5f && stickAngle <= 112.5f)
                                     pAction.pIsPressed = true;
                                 else
                                     pAction.pIsPressed = false;
                             }
                             else if (pAction.pName == "RLeft")
                             {
-                                if ((invSin > 157.5f && invSin <= 180.0f) || (invSin > -180.0f && invSin <= -157.5f))
+                                if ((stickAngle > 157.5f && stickAngle <= 180.0f) || (stickAngle > -180.0f && stickAngle <= -157.5f))
                                     pAction.pIsPressed = true;
                                 else
                                     pAction.pIsPressed = false;
                             }
                             else if (pAction.pName == "RDown")
                             {
-                                if (invSin > -112.5f && invSin <= -67.5f)
+                                if (stickAngle > -112.5f && stickAngle <= -67.5f)
                                     pAction.pIsPressed = true;
                                 else
                                     pAction.pIsPressed = false;

@@ -291,11 +291,11 @@ namespace RalneVik.Presentation.Cameras
         private void UpdateFirstPerson()
         {
             Vector3 cameraPosition = _positionVector;
-            Matrix yawMatrix = Matrix.CreateFromYawPitchRoll(_yaw, _pitch, 0);
+            Matrix rotationMatrix = Matrix.CreateFromYawPitchRoll(_yaw, _pitch, 0);
 
             // Rotates the stored relative direction, so _targetVector must not be zero or
             // CreateLookAt gets the same point twice.
-            Vector3 vector = Vector3.Transform(_targetVector, yawMatrix);
+            Vector3 vector = Vector3.Transform(_targetVector, rotationMatrix);
             Vector3 cameraTarget = cameraPosition + vector;
             _view = Matrix.CreateLookAt(cameraPosition, cameraTarget, Vector3.Up);
         }
@@ -306,9 +306,9 @@ namespace RalneVik.Presentation.Cameras
         {
             // Unlike Translate, this applies pitch as well, so moving forward follows the view up
             // or down and the target is left alone.
-            Matrix yawMatrix = Matrix.CreateFromYawPitchRoll(_yaw, _pitch, 0);
+            Matrix rotationMatrix = Matrix.CreateFromYawPitchRoll(_yaw, _pitch, 0);
             Vector3 vector = new Vector3(0, 0, 0);
-            vector = Vector3.Transform(translate, yawMatrix);
+            vector = Vector3.Transform(translate, rotationMatrix);
 
             // Move the Camera
             _positionVector.Z += vector.Z;
@@ -359,8 +359,8 @@ namespace RalneVik.Presentation.Cameras
             Vector3 cameraPosition = _positionVector;
             // Roll enters the look direction only; the up vector stays Vector3.Up, so roll does
             // not tilt the image.
-            Matrix yawMatrix = Matrix.CreateFromYawPitchRoll(_yaw, _pitch, _roll);
-            Vector3 vector = Vector3.Transform(_targetVector, yawMatrix);
+            Matrix rotationMatrix = Matrix.CreateFromYawPitchRoll(_yaw, _pitch, _roll);
+            Vector3 vector = Vector3.Transform(_targetVector, rotationMatrix);
             Vector3 cameraTarget = cameraPosition + vector;
             _view = Matrix.CreateLookAt(cameraPosition, cameraTarget, Vector3.Up);
         }

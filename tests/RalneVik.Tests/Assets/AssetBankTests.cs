@@ -64,7 +64,7 @@ namespace RalneVik.Tests.Assets
                     n => textures.GetTextureContainer(n).pTexture, textures.RemoveTextureContainer, () => textures.pTextureContainersLoaded);
                 var materials = new LarvaMaterialContainerManager();
                 AddGetRemove(n => materials.AddLarvaMaterialContainer(new LarvaMaterialContainer("Content/Materials/crateMaterial"), n, Pool),
-                    n => materials.GetLarvaMaterialContainer(n).pLarvaMaterial, materials.RemoveLarvaMaterialContainer, () => materials.pMaterialContainersLoaded);
+                    n => materials.GetLarvaMaterialContainer(n).pLarvaMaterial, materials.RemoveLarvaMaterialContainer, () => materials.pLarvaMaterialContainersLoaded);
                 var skeletons = new SkeletonContainerManager();
                 AddGetRemove(n => skeletons.AddSkeletonContainer(new SkeletonContainer("Content/Skeletons/skater"), n, Pool),
                     n => skeletons.GetSkeletonContainer(n).pSkeleton, skeletons.RemoveSkeletonContainer, () => skeletons.pSkeletonContainersLoaded);

@@ -376,10 +376,10 @@ namespace RalneVik.Kernal.Components.SPO
                 // The id is parsed as a double and then truncated, because movie script sends
                 // numbers like "3" or "3.0", with a dot whatever the culture. So "2.9" selects
                 // screen 2.
-                int tmp = (int)Convert.ToDouble(fse.Parameters, CultureInfo.InvariantCulture);
+                int childScreenId = (int)Convert.ToDouble(fse.Parameters, CultureInfo.InvariantCulture);
                 for (int i = 0; i < _gameScreens.Count; ++i)
                 {
-                    if (_gameScreens[i].pScreenId == tmp) //fse.Parameters only grabs the id
+                    if (_gameScreens[i].pScreenId == childScreenId) //fse.Parameters only grabs the id
                     {
                         // Only the first child with a matching id is activated. This screen hides
                         // itself and then reports "FocusLost" to its own handler.
@@ -401,10 +401,10 @@ namespace RalneVik.Kernal.Components.SPO
             else if (fse.Command == "ForceRenderChildGameScreen")
             {
                 bool found = false;
-                int tmp = (int)Convert.ToDouble(fse.Parameters, CultureInfo.InvariantCulture);
+                int childScreenId = (int)Convert.ToDouble(fse.Parameters, CultureInfo.InvariantCulture);
                 for (int i = 0; i < _gameScreens.Count; ++i)
                 {
-                    if (_gameScreens[i].pScreenId == tmp) //fse.Parameters only grabs the id
+                    if (_gameScreens[i].pScreenId == childScreenId) //fse.Parameters only grabs the id
                     {
                         // Unlike ActivateChildGameScreen, this screen stays active, so both the
                         // parent and the child update and render together.

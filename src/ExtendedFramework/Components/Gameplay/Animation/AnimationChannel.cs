@@ -17,29 +17,29 @@ namespace RalneVik.ExtendedFramework.Components.Gameplay.Animation
             if( Count == 0 )
                 throw new InvalidOperationException( "empty channel" );
 
-            int iHi = 0;
+            int iMid = 0;
 
             int iLo = 0;
-            int iMid = Items.Count - 1;
+            int iHi = Items.Count - 1;
 
-            while( iMid >= iLo )
+            while( iHi >= iLo )
             {
-                iHi = ( iLo + iMid ) / 2;
+                iMid = ( iLo + iHi ) / 2;
 
-                if( Items[iHi].pTime < time )
-                    iLo = iHi + 1;
-                else if( Items[iHi].pTime > time )
-                    iMid = iHi - 1;
+                if( Items[iMid].pTime < time )
+                    iLo = iMid + 1;
+                else if( Items[iMid].pTime > time )
+                    iHi = iMid - 1;
                 else
                     break;
             }
 
             // A time before the first keyframe yields -1, which GetKeyframeByTime turns into the
             // first keyframe.
-            if( Items[iHi].pTime > time )
-                iHi--;
+            if( Items[iMid].pTime > time )
+                iMid--;
 
-            return iHi;
+            return iMid;
         }
 
         public AnimationChannelKeyframe GetKeyframeByTime( TimeSpan time )

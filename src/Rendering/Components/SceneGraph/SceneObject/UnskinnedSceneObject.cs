@@ -129,8 +129,8 @@ namespace RalneVik.Rendering.Components.SceneGraph.SceneObject
 
         public override void LoadObject(RenderData renderData)
         {
-            HiveUnskinnedRenderData unskinnedRenderdData = (HiveUnskinnedRenderData)renderData;
-            _world = unskinnedRenderdData.pWorldMatrix;
+            HiveUnskinnedRenderData unskinnedRenderData = (HiveUnskinnedRenderData)renderData;
+            _world = unskinnedRenderData.pWorldMatrix;
         }
     }
 }
