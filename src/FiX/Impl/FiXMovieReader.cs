@@ -75,8 +75,8 @@ namespace FiX.Impl
 
 
             int useSoundBank = input.ReadInt32();
-            int soundb_pos = (int)input.ReadInt32();
-            int sound_pos = (int)input.ReadInt32();
+            int soundb_pos = input.ReadInt32();
+            int sound_pos = input.ReadInt32();
 
             AudioEngine audioEngine = null;
             WaveBank waveBank = null;

@@ -223,8 +223,7 @@ namespace RalneVik.Presentation.Cameras
             // Only yaw is applied, so movement stays level no matter the pitch, and position,
             // target and avatar move together.
             Matrix yawMatrix = Matrix.CreateRotationY(_yaw);
-            Vector3 vector = new Vector3(0, 0, 0);
-            vector = Vector3.Transform(translate, yawMatrix);
+            Vector3 vector = Vector3.Transform(translate, yawMatrix);
 
             // Move the Camera
             _positionVector.Z += vector.Z;
@@ -307,8 +306,7 @@ namespace RalneVik.Presentation.Cameras
             // Unlike Translate, this applies pitch as well, so moving forward follows the view up
             // or down and the target is left alone.
             Matrix rotationMatrix = Matrix.CreateFromYawPitchRoll(_yaw, _pitch, 0);
-            Vector3 vector = new Vector3(0, 0, 0);
-            vector = Vector3.Transform(translate, rotationMatrix);
+            Vector3 vector = Vector3.Transform(translate, rotationMatrix);
 
             // Move the Camera
             _positionVector.Z += vector.Z;

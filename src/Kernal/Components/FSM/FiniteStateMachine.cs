@@ -197,8 +197,7 @@ namespace RalneVik.Kernal.Components.FSM
         {
             // True only for exactly one queued event, so two or more queued events also give
             // false.
-            bool test = _fsmEventQueue.Count == 1 ? true : false;
-            return test;
+            return _fsmEventQueue.Count == 1;
         }
 
         public void ProcessEventQueue()
