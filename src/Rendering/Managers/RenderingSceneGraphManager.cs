@@ -27,8 +27,8 @@ namespace RalneVik.Rendering.Managers
 
         public RenderingSceneGraphManager()
         {
-            // The root carries no object, and its -1 id is never used for indexing.
-            _root = new RenderNode(unchecked((RENDER_BUFFER_ID)(-1)));
+            // The root carries no object, and its ROOT id (-1) is never used for indexing.
+            _root = new RenderNode(RENDER_BUFFER_ID.ROOT);
         }
 
         public void AddRenderNode(RENDER_BUFFER_ID renderBufferId, UnskinnedSceneObject newUnskinnedSceneObject)

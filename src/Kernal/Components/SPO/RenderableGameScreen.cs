@@ -73,7 +73,7 @@ namespace RalneVik.Kernal.Components.SPO
                 LiX.HiveSceneGraphData sceneGraphData = sceneGraphDataTable.Values.ElementAt(i);
                 switch (sceneGraphData.GetSceneObjectType())
                 {
-                    case ("UNSKINNED"):
+                    case SceneObjectTypeName.UNSKINNED:
                         // Renderers and actors share the key (RENDER_BUFFER_ID)i, so the two scene
                         // graphs line up entry by entry.
                         _renderingSceneGraphManager.AddRenderNode((RENDER_BUFFER_ID)i, new UnskinnedSceneObject(sceneGraphData.GetLarvaMaterialData()));
@@ -82,12 +82,12 @@ namespace RalneVik.Kernal.Components.SPO
                         // Example: screen 2, object 7 gives objId 207. Ids stay distinct only
                         // while a screen has fewer than 100 objects.
                         newUnskinnedRenderData.objId = _screenId * 100 + i;
-                        renderDataList.Add((RenderData)newUnskinnedRenderData);
+                        renderDataList.Add(newUnskinnedRenderData);
                         newUnskinnedRenderData2 = new HiveUnskinnedRenderData();
                         newUnskinnedRenderData2.objId = _screenId * 100 + i;
-                        renderDataList2.Add((RenderData)newUnskinnedRenderData2);
+                        renderDataList2.Add(newUnskinnedRenderData2);
                         break;
-                    case ("SKINNED"):
+                    case SceneObjectTypeName.SKINNED:
                         _renderingSceneGraphManager.AddRenderNode((RENDER_BUFFER_ID)i, new SkinnedSceneObject(sceneGraphData.GetLarvaMaterialData(), sceneGraphData.GetSkeletonName()));
                         // Skinned actors start in a row along X: object 0 at -1500, object 3 at
                         // -1200.
@@ -98,10 +98,10 @@ namespace RalneVik.Kernal.Components.SPO
                         // Each copy is sized to the bone count of its skeleton.
                         newSkinnedRenderData = new HiveSkinnedRenderData(skeleton.pBones.Count);
                         newSkinnedRenderData.objId = _screenId * 100 + i;
-                        renderDataList.Add((RenderData)newSkinnedRenderData);
+                        renderDataList.Add(newSkinnedRenderData);
                         newSkinnedRenderData2 = new HiveSkinnedRenderData(skeleton.pBones.Count);
                         newSkinnedRenderData2.objId = _screenId * 100 + i;
-                        renderDataList2.Add((RenderData)newSkinnedRenderData2);
+                        renderDataList2.Add(newSkinnedRenderData2);
                         break;
                     // Any scene object type other than UNSKINNED or SKINNED throws.
                     default: throw new NotImplementedException();
@@ -126,19 +126,19 @@ namespace RalneVik.Kernal.Components.SPO
             for (int i = 0; i < assetData.Count; i++)
             {
                 LiX.HiveAssetData asset = assetData[i];
-                if (asset.GetAssetType() == "MODEL")
+                if (asset.GetAssetType() == AssetContainerTypeName.MODEL)
                     ScreenManager.pAssetManagerHandle.AddModelContainerToAssetBank(asset.GetAssetFilePath(), asset.GetAssetContainerName(), contentPool);
-                else if (asset.GetAssetType() == "SKINNEDMODEL")
+                else if (asset.GetAssetType() == AssetContainerTypeName.SKINNED_MODEL)
                     ScreenManager.pAssetManagerHandle.AddSkinnedModelContainerToAssetBank(asset.GetAssetFilePath(), asset.GetAssetContainerName(), contentPool);
-                else if (asset.GetAssetType() == "TEXTURE")
+                else if (asset.GetAssetType() == AssetContainerTypeName.TEXTURE)
                     ScreenManager.pAssetManagerHandle.AddTextureContainerToAssetBank(asset.GetAssetFilePath(), asset.GetAssetContainerName(), contentPool);
-                else if (asset.GetAssetType() == "LARVAMATERIAL")
+                else if (asset.GetAssetType() == AssetContainerTypeName.LARVA_MATERIAL)
                     ScreenManager.pAssetManagerHandle.AddLarvaMaterialContainerToAssetBank(asset.GetAssetFilePath(), asset.GetAssetContainerName(), contentPool);
-                else if (asset.GetAssetType() == "EFFECT")
+                else if (asset.GetAssetType() == AssetContainerTypeName.EFFECT)
                     ScreenManager.pAssetManagerHandle.AddEffectContainerToAssetBank(asset.GetAssetFilePath(), asset.GetAssetContainerName(), contentPool);
-                else if (asset.GetAssetType() == "SKELETON")
+                else if (asset.GetAssetType() == AssetContainerTypeName.SKELETON)
                     ScreenManager.pAssetManagerHandle.AddSkeletonContainerToAssetBank(asset.GetAssetFilePath(), asset.GetAssetContainerName(), contentPool);
-                else if (asset.GetAssetType() == "SKINNEDANIMATIONS")
+                else if (asset.GetAssetType() == AssetContainerTypeName.SKINNED_ANIMATIONS)
                     ScreenManager.pAssetManagerHandle.AddSkinnedAnimationsContainerToAssetBank(asset.GetAssetFilePath(), asset.GetAssetContainerName(), contentPool);
                 else throw new NotImplementedException();
             }
@@ -155,19 +155,19 @@ namespace RalneVik.Kernal.Components.SPO
             for (int i = 0; i < assetData.Count; i++)
             {
                 LiX.HiveAssetData asset = assetData[i];
-                if (asset.GetAssetType() == "MODEL")
+                if (asset.GetAssetType() == AssetContainerTypeName.MODEL)
                     ScreenManager.pAssetManagerHandle.RemoveModelContainerFromAssetBank(asset.GetAssetContainerName());
-                else if (asset.GetAssetType() == "SKINNEDMODEL")
+                else if (asset.GetAssetType() == AssetContainerTypeName.SKINNED_MODEL)
                     ScreenManager.pAssetManagerHandle.RemoveSkinnedModelContainerFromAssetBank(asset.GetAssetContainerName());
-                else if (asset.GetAssetType() == "TEXTURE")
+                else if (asset.GetAssetType() == AssetContainerTypeName.TEXTURE)
                     ScreenManager.pAssetManagerHandle.RemoveTextureContainerFromAssetBank(asset.GetAssetContainerName());
-                else if (asset.GetAssetType() == "LARVAMATERIAL")
+                else if (asset.GetAssetType() == AssetContainerTypeName.LARVA_MATERIAL)
                     ScreenManager.pAssetManagerHandle.RemoveLarvaMaterialContainerFromAssetBank(asset.GetAssetContainerName());
-                else if (asset.GetAssetType() == "EFFECT")
+                else if (asset.GetAssetType() == AssetContainerTypeName.EFFECT)
                     ScreenManager.pAssetManagerHandle.RemoveEffectContainerFromAssetBank(asset.GetAssetContainerName());
-                else if (asset.GetAssetType() == "SKELETON")
+                else if (asset.GetAssetType() == AssetContainerTypeName.SKELETON)
                     ScreenManager.pAssetManagerHandle.RemoveSkeletonContainerFromAssetBank(asset.GetAssetContainerName());
-                else if (asset.GetAssetType() == "SKINNEDANIMATIONS")
+                else if (asset.GetAssetType() == AssetContainerTypeName.SKINNED_ANIMATIONS)
                     ScreenManager.pAssetManagerHandle.RemoveSkinnedAnimationsContainerFromAssetBank(asset.GetAssetContainerName());
                 else throw new NotImplementedException();
             }

@@ -15,10 +15,10 @@ namespace RalneVik.Rendering.Components.SceneGraph
     {
         protected RenderNodeList _renderNodes;
         /// <summary>
-        /// Sentinel for a node with no render buffer. The root uses -1 instead, so neither value
+        /// Sentinel for a node with no render buffer. The root uses ROOT instead, and neither value
         /// may be used to index the render data list.
         /// </summary>
-        protected RENDER_BUFFER_ID _renderBufferId = unchecked((RENDER_BUFFER_ID)(-2));
+        protected RENDER_BUFFER_ID _renderBufferId = RENDER_BUFFER_ID.INVALID;
         public RENDER_BUFFER_ID pRenderBufferId { get { return _renderBufferId; } }
 
         public RenderNode(RENDER_BUFFER_ID renderBufferId)
